@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Component with no members; attaching it has no effect.
+/// </summary>
+public class triggerEnterByTag : MonoBehaviour {
+}
