@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 
 public class CameraControll : MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 using System.Collections;
 
 /// <summary>
@@ -74,7 +75,7 @@ public class CheckVersionAndForceToUpdate
 				Rect pos=new Rect(Screen.width/2-button_w_px/2,
 				                  Screen.height/2-button_h_px/2,
 				                  button_w_px, button_h_px);
-                if (MySkinBlack.I().ButtonLongtext(pos, strUpdate, TextAnchor.MiddleCenter, true)==UISpriteButtonEventType.Up)
+                if (MySkinBlack.I().ButtonLongtext(pos, strUpdate, TextAnchor.MiddleCenter, true)==MySkinBlack.EnButtonReaction.RELEASE)
 				{
 					// The store link opens only on Android; on other platforms pressing the button
 					// does nothing.

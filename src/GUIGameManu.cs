@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 
 /// <summary>
 /// Static in-game menu drawn from OnGUI; layout is computed once from the screen size in

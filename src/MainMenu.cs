@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 
 /// <summary>
 /// Plain class driven by its owner: OnGUI_My from OnGUI and SafeEscPressd from Update. Results go

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 
 /// <summary>
 /// Minimap: at startup it makes a see-through texture, marks each player position on it in blue,

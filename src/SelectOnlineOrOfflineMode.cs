@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 
 public class SelectOnlineOrOfflineMode : MonoBehaviour {
 	[SerializeField]private string sceneToLoadPrev = string.Empty;

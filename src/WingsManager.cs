@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 using UnityEngine.UI;
 using CP_PA_W;
 using NS_AdMobVelvavel;

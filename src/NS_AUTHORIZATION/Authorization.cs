@@ -27,7 +27,7 @@ namespace NS_AUTHORIZATION
 
 		KeyboardMy keyboardMy=new KeyboardMy();
 		AuthorizationAPI authorizationAPI = new AuthorizationAPI();
-		Localizator localizator=new Localizator();
+		API.Localizator localizator=new API.Localizator();
 		bool isFinished=false;
 
 		public static Authorization GetInstance()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 
 using System.Collections.Generic;
 
@@ -118,7 +119,7 @@ namespace NS_CHAT_WWW
 							string strContent = string.Empty;
 							Rect rectText;
 							int iHeight = 0;
-							if(messageInfo.GetMessageType() == ChatWWW.MessageType.SYSTEM_MESSAGE)
+							if(messageInfo.GetMessageType() == ChatWWW.MessageType.INTERESTING_FACT)
 							{
 								strContent = "<color=teal>" + messageInfo.GetTitle() + "</color>" + '\n';
 								strContent += messageInfo.GetMessage();
@@ -477,7 +478,7 @@ namespace NS_CHAT_WWW
 				if(messagesList.Count >= 15)
 					messagesList.RemoveRange(14, messagesList.Count - 14);
 
-				if(_msg.GetMessageType() == ChatWWW.MessageType.SYSTEM_MESSAGE)
+				if(_msg.GetMessageType() == ChatWWW.MessageType.INTERESTING_FACT)
 				{
 					// The collapsed button shows the latest message text; message types other than
 					// system and user leave it unchanged.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NS_AUTHORIZATION.API;
 using UnityEngine.SceneManagement;
 
 namespace PhotonForAndroid
