@@ -46,15 +46,13 @@ public class GUIGameManu  {
 	}
 	public static void OnGUIMy () {
 		GUI.depth = 100;//менбше значение - рисуется позднее (поверх того что позже нарисуется)
-		// Escape is checked both before and after drawing, so one key press within a frame can
-		// toggle the menu twice; OnGUI also runs several times per frame.
+		// Escape is checked once, before drawing, so one key press toggles the menu once.
 		EscPressProcessing();
 		if (isManuOpened) {
 			ManuBox ();
 			ButtonCloseManu();
 			ButtonChangeDress ();
 		}
-		EscPressProcessing();
 	}
 	static void ButtonChangeDress () {
 		string text = "";

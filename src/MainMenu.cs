@@ -62,9 +62,6 @@ public class MainMenu {
 		int buttonsOffsetHoriz=0;
 		int horizontalAdsOffsert=NS_AdMobVelvavel.AdsSizeHelper.Banner_HEIGHT_PIXELS;
 
-		// Ends a scroll view that this method never begins itself.
-		GUI.EndScrollView();
-
 		//<Назад>
 		if(GUI.Button(new Rect(0,Screen.height-buttonsHeight,buttonsHeight,buttonsHeight),"<<"))
 			if(Event_LoadBackSceneButtonPressd!=null) Event_LoadBackSceneButtonPressd.Invoke();

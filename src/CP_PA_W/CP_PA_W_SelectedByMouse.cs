@@ -13,7 +13,8 @@ namespace CP_PA_W
             // The choice is stored before the scene loads so that the next scene can read it.
             // OnMouseDown needs a collider on this object.
             PhotonForAndroid.GlobalLevelVars.GenreIsMale = isMale;
-            SceneLoader.LoadScene(sceneToLoad);
+            SelectOnlineOrOfflineMode.sceneToLoadNext = sceneToLoad;
+            SceneLoader.LoadScene("SelectOnlineOrOfflineMode");
         }
     }
 }

@@ -134,11 +134,6 @@ namespace UnityEngine
 		{
 			Add("texture", position, (object)image == null ? string.Empty : image.name);
 		}
-
-		public static void EndScrollView()
-		{
-			throw new System.ArgumentException("You are popping more GUIClips than you are pushing. Make sure they are balanced.");
-		}
 	}
 }
 

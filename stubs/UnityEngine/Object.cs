@@ -309,6 +309,8 @@ namespace UnityEngine
 	public static class EngineLoop
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
+		/// <summary>Host: every object in the scene, active or not.</summary>
+		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<KeyValuePair<MonoBehaviour, KeyValuePair<string, float>>> invokes = new List<KeyValuePair<MonoBehaviour, KeyValuePair<string, float>>>();
@@ -345,11 +347,17 @@ namespace UnityEngine
 				if (Live(m)) Messages.Call(m, message, args);
 		}
 
+		/// <summary>Start, once, for scripts not yet started: before the updates, and again before OnGUI for those made since.</summary>
+		static void StartNew()
+		{
+			foreach (MonoBehaviour m in Scripts())
+				if (!m.started && Live(m)) { m.started = true; Messages.Call(m, "Start"); }
+		}
+
 		public static void RunFrame()
 		{
 			Rigidbody.Step();
-			foreach (MonoBehaviour m in Scripts())
-				if (!m.started && Live(m)) { m.started = true; Messages.Call(m, "Start"); }
+			StartNew();
 			foreach (string message in new[] { "FixedUpdate", "Update" })
 				foreach (MonoBehaviour m in Scripts())
 					if (m.started && Live(m)) Messages.Call(m, message);
@@ -364,6 +372,7 @@ namespace UnityEngine
 				if (Time.time >= invoke.Value.Value) { invokes.Remove(invoke); Messages.Call(invoke.Key, invoke.Value.Key); }
 			}
 			AudioSource.Step();
+			StartNew();
 			GUI.BeginFrame();
 			foreach (MonoBehaviour m in Scripts())
 				if (m.started && Live(m)) Messages.Call(m, "OnGUI");

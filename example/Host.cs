@@ -1,0 +1,118 @@
+// The start: plays Unity's part for the game's scripts. It starts the web backend stand-in, sets the
+// device (screen, platform, saved prefs), builds the scenes and prefabs in code, loads the boot scene
+// and then reads one command a line.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Example
+{
+	public static class Host
+	{
+		public static TextWriter Output = Console.Out;
+		public static readonly WebServer.WebBackend Backend = new WebServer.WebBackend();
+		static bool started;
+
+		public static void Main()
+		{
+			Start(Console.Out);
+			string line;
+			while ((line = Console.ReadLine()) != null && line.Trim() != "quit") Run(line);
+		}
+
+		public static void Start(TextWriter output)
+		{
+			Output = output;
+			if (started) return;
+			started = true;
+			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			Backend.Version = "3";
+			Backend.Start();
+			HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Backend.Port);
+			Screen.width = 800;
+			Screen.height = 480;
+			Screen.dpi = 160;
+			Application.platform = RuntimePlatform.Android;
+			Application.version = "3";
+			Application.bundleIdentifier = "com.example.WingsGame";
+			Application.systemLanguage = SystemLanguage.English;
+			PlayerPrefs.path = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "player.prefs";
+			Application.logMessageReceived += (text, stack, type) => Output.WriteLine((type == LogType.Error ? "error " : "log ") + text);
+			Application.urlOpened += url => Output.WriteLine("url " + url);
+			SceneManager.sceneLoaded += scene => Output.WriteLine("scene " + scene.name);
+			Scenes.Register();
+			SceneManager.LoadScene("boot");
+			EngineLoop.RunFrame();
+		}
+
+		static void Frames(int n)
+		{
+			for (int i = 0; i < n; i++) EngineLoop.RunFrame();
+		}
+
+		public static GameObject FindAny(string name)
+		{
+			return EngineLoop.Objects.FirstOrDefault(g => g.name == name);
+		}
+
+		public static void Run(string line)
+		{
+			string[] a = line.Trim().Split(' ');
+			string rest = line.Trim().Length > a[0].Length ? line.Trim().Substring(a[0].Length + 1) : string.Empty;
+			switch (a[0])
+			{
+				case "frames": Frames(int.Parse(a[1])); break;
+				case "click": Input.PointerDown(float.Parse(a[1]), float.Parse(a[2])); Frames(1); Input.PointerUp(); Frames(1); break;
+				case "down": Input.PointerDown(float.Parse(a[1]), float.Parse(a[2])); break;
+				case "move": Input.PointerMove(float.Parse(a[1]), float.Parse(a[2])); break;
+				case "up": Input.PointerUp(); break;
+				case "key": Input.KeyDown(Key(a[1])); Frames(1); Input.KeyUp(Key(a[1])); Frames(1); break;
+				case "keydown": Input.KeyDown(Key(a[1])); break;
+				case "keyup": Input.KeyUp(Key(a[1])); break;
+				case "type": Input.Type(rest); Frames(1); break;
+				case "tap": GameObject.Find(rest).SendMessage("OnMouseDown", null); break;
+				case "enter": Touch(rest, "OnTriggerEnter", null); break;
+				case "exit": Touch(rest, "OnCollisionExit", true); break;
+				case "focus":
+					EngineLoop.SendToAll("OnApplicationFocus", a[1] == "on");
+					EngineLoop.SendToAll("OnApplicationPause", a[1] != "on");
+					break;
+				case "net": PhotonNetwork.connectFails = a[1] == "off"; break;
+				case "room": PhotonNetwork.AddRoom(a[1], int.Parse(a[2])); break;
+				case "mirror": PhotonNetwork.SetMirror(a[1] == "on"); break;
+				case "screen": foreach (GUI.Record r in GUI.Records) Output.WriteLine(r.ToString()); break;
+				case "show": Show(rest); break;
+				case "prefs": foreach (var p in PlayerPrefs.All) Output.WriteLine(p.Key + "=" + p.Value); break;
+				case "": break;
+				default: Output.WriteLine("error unknown command " + a[0]); break;
+			}
+		}
+
+		static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name); }
+
+		/// <summary>The Player object enters NAME's trigger, or leaves its collision.</summary>
+		static void Touch(string name, string message, object collision)
+		{
+			GameObject target = GameObject.Find(name);
+			GameObject player = GameObject.Find("Player");
+			if (target == null || player == null) { Output.WriteLine("error no " + (target == null ? name : "Player")); return; }
+			Collider own = target.GetComponent<Collider>();
+			if (own != null && !own.enabled) return;
+			Collider playerCollider = player.GetComponent<Collider>();
+			target.SendMessage(message, collision == null ? (object)playerCollider : new Collision { collider = playerCollider });
+		}
+
+		static void Show(string name)
+		{
+			GameObject go = FindAny(name);
+			if (go == null) { Output.WriteLine("error no " + name); return; }
+			Output.WriteLine(name + (go.activeInHierarchy ? " active" : " inactive") + " pos " + go.transform.position + " euler " + go.transform.eulerAngles + " scale " + go.transform.localScale);
+		}
+	}
+}

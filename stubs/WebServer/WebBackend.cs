@@ -1,0 +1,65 @@
+// Stand-in for the game's PHP web backend: the version check, sign-in and global chat endpoints,
+// in memory, at the paths the game calls. The game reaches it through an HTTP proxy setting, so it
+// answers any host name.
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+
+namespace WebServer
+{
+	public class WebBackend
+	{
+		/// <summary>The game's current version, as VersionOfGame.php answers it.</summary>
+		public string Version = "1";
+		readonly Dictionary<string, string> passwords = new Dictionary<string, string>();
+		readonly List<string> messages = new List<string>();
+		readonly object sync = new object();
+		WebApplication app;
+
+		public int Port { get; private set; }
+
+		/// <summary>Starts on a free loopback port.</summary>
+		public void Start()
+		{
+			WebApplicationBuilder builder = WebApplication.CreateSlimBuilder();
+			builder.Logging.ClearProviders();
+			builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, 0));
+			app = builder.Build();
+			app.MapGet("/Unity/Angels3/VersionOfGame/VersionOfGame.php", () => Version);
+			app.MapPost("/Unity/Plugins/Authorization/AuthorizationFromUnity.php", (HttpRequest r) => Authorize(r.Form["name"], r.Form["password"]));
+			app.MapGet("/Unity/Global chat/GetLastMessageId.php", () => { lock (sync) return messages.Count.ToString(); });
+			app.MapPost("/Unity/Global chat/GetMesageById.php", (HttpRequest r) => MessageById(r.Form["nextMessageId"]));
+			app.MapPost("/Unity/Global chat/SendMessage.php", (HttpRequest r) => { lock (sync) messages.Add(r.Form["message"]); return string.Empty; });
+			app.StartAsync().GetAwaiter().GetResult();
+			Port = new System.Uri(app.Urls.First()).Port;
+		}
+
+		/// <summary>
+		/// A new name is registered with a new number, which is the answer; a registered full name
+		/// with its password answers empty; anything else answers an error.
+		/// </summary>
+		string Authorize(string name, string password)
+		{
+			lock (sync)
+			{
+				if (string.IsNullOrEmpty(name)) return "Error: empty name";
+				string known;
+				if (passwords.TryGetValue(name, out known)) return known == password ? string.Empty : "Error: wrong password";
+				int number = passwords.Count + 1;
+				while (passwords.ContainsKey(name + number)) number++;
+				passwords[name + number] = password;
+				return number.ToString();
+			}
+		}
+
+		string MessageById(string id)
+		{
+			int n;
+			lock (sync) return int.TryParse(id, out n) && n >= 1 && n <= messages.Count ? messages[n - 1] : string.Empty;
+		}
+	}
+}
