@@ -36,6 +36,15 @@ namespace Tests
 			return Run("frames " + (frames + 1));
 		}
 
+		/// <summary>Loads the game scene and runs until this client's player stands in its room.</summary>
+		public static void Join(string scene = "scene_4")
+		{
+			PhotonNetwork.Disconnect();
+			Load(scene);
+			for (int i = 0; i < 20 && (GameObject.Find("Player") == null || WingsManager.Instance == null); i++) Run("frames 1");
+			Run("frames 2");
+		}
+
 		public static List<GUI.Record> Screen { get { return GUI.Records; } }
 
 		public static GUI.Record Find(string kind, string text)
