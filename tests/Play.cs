@@ -45,20 +45,20 @@ namespace Tests
 			Run("frames 2");
 		}
 
-		public static List<GUI.Record> Screen { get { return GUI.Records; } }
+		public static List<GUI.Record> Drawn { get { return GUI.Records; } }
 
 		public static GUI.Record Find(string kind, string text)
 		{
-			return Screen.First(r => r.kind == kind && r.text == text);
+			return Drawn.First(r => r.kind == kind && r.text == text);
 		}
 
-		public static bool Shows(string kind, string text) { return Screen.Any(r => r.kind == kind && r.text.Contains(text)); }
+		public static bool Shows(string kind, string text) { return Drawn.Any(r => r.kind == kind && r.text.Contains(text)); }
 
-		/// <summary>Clicks the centre of the last-drawn button or texture of that text.</summary>
+		/// <summary>Clicks the centre of the last-drawn button or texture of that text, and draws a frame after.</summary>
 		public static string Click(string kind, string text)
 		{
 			GUI.Record r = Find(kind, text);
-			return Run("click " + (int)(r.rect.x + r.rect.width / 2) + " " + (int)(r.rect.y + r.rect.height / 2));
+			return Run("click " + (int)(r.rect.x + r.rect.width / 2) + " " + (int)(r.rect.y + r.rect.height / 2), "frames 1");
 		}
 
 		public static GameObject Object(string name) { return Host.FindAny(name); }

@@ -19,7 +19,7 @@ namespace Tests
 			Run("key Escape");
 			Assert.False(Shows("button", "Dress."));
 			Click("texture", "button_menu");
-			Assert.Contains("scene genreSeletion", Click("button", "Dress.") + Run("frames 1"));
+			Assert.Contains("scene genreSeletion", Click("button", "Dress."));
 			Assert.Null(PhotonNetwork.room);
 		}
 
@@ -29,7 +29,7 @@ namespace Tests
 			Load("genreSeletion");
 			Assert.False(Shows("button", "<<"));
 			Run("key Escape", "frames 10");
-			Assert.Contains("scene menu3D", Click("button", "<<") + Run("frames 1"));
+			Assert.Contains("scene menu3D", Click("button", "<<"));
 		}
 
 		[Fact]
@@ -39,10 +39,10 @@ namespace Tests
 			Run("tap Female", "frames 1");
 			Assert.False(PhotonForAndroid.GlobalLevelVars.GenreIsMale);
 			Run("frames 2");
-			Assert.Contains("scene genreSeletion", Click("texture", "button_previous_scene") + Run("frames 1"));
+			Assert.Contains("scene genreSeletion", Click("texture", "button_previous_scene"));
 			Run("tap Male", "frames 3");
 			GlobalGameVars.IsOnlineMode = true;
-			Assert.Contains("scene scene_4", Click("button", "Одиночная игра") + Run("frames 1"));
+			Assert.Contains("scene scene_4", Click("button", "Одиночная игра"));
 			Assert.False(GlobalGameVars.IsOnlineMode);
 			GlobalGameVars.IsOnlineMode = true;
 		}

@@ -129,6 +129,7 @@ namespace CP_PA_W
                         if (ChatWWW.GetInstance().OnGUIMy(AdsSizeHelper.Banner_HEIGHT_PIXELS, true))
                         {
                             enCurentGUI = EnCurentGUI.GAME_GUI;
+                            Event_ChatHistoryClosed_MyChatReplacement();
                         }
 
                         break;
@@ -150,6 +151,7 @@ namespace CP_PA_W
                             if (ChatWWW.GetInstance().ButtonOpenChat(buttonsHeight*2, Screen.width - buttonsHeight*4))
                             {
                                 enCurentGUI = EnCurentGUI.CHAT;
+                                Event_ChatHistoryOpened_MyChatReplacement();
                             }
                         }
                         else if (GUIGameManu.IsManuOpened() == true)
