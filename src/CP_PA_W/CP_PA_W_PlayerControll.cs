@@ -457,6 +457,8 @@ namespace CP_PA_W
                 if (canControl)
                 {
                     CameraAndPlayerRotationAnMove_Mobile();
+                    ControllMovement_PC();
+                    ControllAnimations_PC();
                 }
             }
             else
