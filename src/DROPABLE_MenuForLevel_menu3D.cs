@@ -51,6 +51,7 @@ public class DROPABLE_MenuForLevel_menu3D : MonoBehaviour {
 		case EnCurentGUI.CONTROLLS:
 			//Отрисуем управление
 			CameraControll.getI().OnGUI_My();
+			PaintMapToTexture.getI().OnGUI_My();
 			break;
 		}
 	}

@@ -25,6 +25,17 @@ public class RandomSlowChangeSkyColor : MonoBehaviour {
 		}
 		GeterateDestinationColor ();
 	}
+	void Update () {
+		counterNeedNewDestinationColor = 0;
+		Color curentColor = cameraMy.backgroundColor;
+		cameraMy.backgroundColor = new Color (
+			ChangeFloatColorSlow (curentColor.r, destinationSkyColor.r),
+			ChangeFloatColorSlow (curentColor.g, destinationSkyColor.g),
+			ChangeFloatColorSlow (curentColor.b, destinationSkyColor.b), 1);
+		if (counterNeedNewDestinationColor == 3) {
+			GeterateDestinationColor ();
+		}
+	}
 	void GeterateDestinationColor () {
 		destinationSkyColor = new Color (
 			GetRandomColor0_1f(),

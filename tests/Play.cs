@@ -37,12 +37,12 @@ namespace Tests
 		}
 
 		/// <summary>Loads the game scene and runs until this client's player stands in its room.</summary>
-		public static void Join(string scene = "scene_4")
+		public static string Join(string scene = "scene_4")
 		{
 			PhotonNetwork.Disconnect();
-			Load(scene);
-			for (int i = 0; i < 20 && (GameObject.Find("Player") == null || WingsManager.Instance == null); i++) Run("frames 1");
-			Run("frames 2");
+			string output = Load(scene);
+			for (int i = 0; i < 20 && (GameObject.Find("Player") == null || WingsManager.Instance == null); i++) output += Run("frames 1");
+			return output + Run("frames 2");
 		}
 
 		public static List<GUI.Record> Drawn { get { return GUI.Records; } }
