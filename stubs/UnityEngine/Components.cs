@@ -37,8 +37,6 @@ namespace UnityEngine
 			if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color;
 		}
 
-		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-
 		public void Apply() { }
 	}
 

@@ -168,7 +168,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random generator = new System.Random();
-		public static void InitState(int seed) { generator = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 	}
@@ -182,9 +181,6 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
-
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		internal Transform Root() { return parentTransform == null ? this : parentTransform.Root(); }
 
