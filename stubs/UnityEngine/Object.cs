@@ -406,14 +406,7 @@ namespace UnityEngine
 		internal static void ClearScene()
 		{
 			foreach (GameObject go in objects.ToArray())
-				if (!go.transform.Root().gameObject.keepOnLoad)
-				{
-					foreach (Component c in go.components.ToArray())
-						if (c is MonoBehaviour m && m.started && !m.destroyed) Messages.Call(m, "OnDestroy");
-					go.destroyed = true;
-					foreach (Component c in go.components) c.destroyed = true;
-					objects.Remove(go);
-				}
+				if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
 			destroyQueue.Clear();
 		}
 	}
