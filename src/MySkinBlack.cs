@@ -26,6 +26,11 @@ public class MySkinBlack
 
 	public void ApplySkin()
 	{
+		GUI.skin = Skin();
+	}
+
+	private GUISkin Skin()
+	{
 		if (skin == null)
 		{
 			skinMy = new SkinMy();
@@ -39,13 +44,12 @@ public class MySkinBlack
 			skin.label.fontSize = fontSizePx;
 			skin.button.fontSize = fontSizePx;
 		}
-		GUI.skin = skin;
+		return skin;
 	}
 
 	private GUIStyle Style(bool isButton, TextAnchor inAnchor, bool inWordWrap)
 	{
-		ApplySkin();
-		GUIStyle style = new GUIStyle(isButton ? skin.button : skin.label);
+		GUIStyle style = new GUIStyle(isButton ? Skin().button : Skin().label);
 		style.alignment = inAnchor;
 		style.wordWrap = inWordWrap;
 		style.richText = true;
@@ -59,7 +63,7 @@ public class MySkinBlack
 
 	public void BackgroundDraw(Rect inRect)
 	{
-		ApplySkin();
+		Skin();
 		GUI.DrawTexture(inRect, skinMy.txBackground);
 	}
 
