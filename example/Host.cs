@@ -77,7 +77,7 @@ namespace Example
 				case "keyup": Input.KeyUp(Key(a[1])); break;
 				case "type": Input.Type(rest); Frames(1); break;
 				case "tap": GameObject.Find(rest).SendMessage("OnMouseDown", null); break;
-				case "enter": Touch(rest, "OnTriggerEnter", null); break;
+				case "enter": Touch(rest, "OnTriggerEnter", false); break;
 				case "exit": Touch(rest, "OnCollisionExit", true); break;
 				case "focus":
 					EngineLoop.SendToAll("OnApplicationFocus", a[1] == "on");
@@ -97,7 +97,7 @@ namespace Example
 		static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name); }
 
 		/// <summary>The Player object enters NAME's trigger, or leaves its collision.</summary>
-		static void Touch(string name, string message, object collision)
+		static void Touch(string name, string message, bool asCollision)
 		{
 			GameObject target = GameObject.Find(name);
 			GameObject player = GameObject.Find("Player");
@@ -105,7 +105,7 @@ namespace Example
 			Collider own = target.GetComponent<Collider>();
 			if (own != null && !own.enabled) return;
 			Collider playerCollider = player.GetComponent<Collider>();
-			target.SendMessage(message, collision == null ? (object)playerCollider : new Collision { collider = playerCollider });
+			target.SendMessage(message, asCollision ? new Collision { collider = playerCollider } : (object)playerCollider);
 		}
 
 		static void Show(string name)
