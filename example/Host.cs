@@ -32,7 +32,7 @@ namespace Example
 			started = true;
 			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-			Backend.Version = "3";
+			Backend.Version = Environment.GetEnvironmentVariable("GAME_SERVER_VERSION") ?? "3";
 			Backend.Start();
 			HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Backend.Port);
 			Screen.width = 800;
@@ -76,7 +76,7 @@ namespace Example
 				case "keydown": Input.KeyDown(Key(a[1])); break;
 				case "keyup": Input.KeyUp(Key(a[1])); break;
 				case "type": Input.Type(rest); Frames(1); break;
-				case "tap": GameObject.Find(rest).SendMessage("OnMouseDown", null); break;
+				case "tap": if (GameObject.Find(rest) == null) Output.WriteLine("error no " + rest); else GameObject.Find(rest).SendMessage("OnMouseDown", null); break;
 				case "enter": Touch(rest, "OnTriggerEnter", false); break;
 				case "exit": Touch(rest, "OnCollisionExit", true); break;
 				case "focus":
@@ -86,6 +86,8 @@ namespace Example
 				case "net": PhotonNetwork.connectFails = a[1] == "off"; break;
 				case "room": PhotonNetwork.AddRoom(a[1], int.Parse(a[2])); break;
 				case "mirror": PhotonNetwork.SetMirror(a[1] == "on"); break;
+				case "load": SceneManager.LoadScene(rest); Frames(1); break;
+				case "post": Post(rest); break;
 				case "screen": foreach (GUI.Record r in GUI.Records) Output.WriteLine(r.ToString()); break;
 				case "show": Show(rest); break;
 				case "prefs": foreach (var p in PlayerPrefs.All) Output.WriteLine(p.Key + "=" + p.Value); break;
@@ -108,11 +110,27 @@ namespace Example
 			target.SendMessage(message, asCollision ? new Collision { collider = playerCollider } : (object)playerCollider);
 		}
 
+		/// <summary>Another device sends text as it is to the chat.</summary>
+		static void Post(string text)
+		{
+			WWWForm form = new WWWForm();
+			form.AddField("message", text);
+			new WWW("http://chat-server.example/Unity/Global%20chat/SendMessage.php", form);
+		}
+
+		/// <summary>NAME, or a path of names: the first object of the first name, then its children.</summary>
 		static void Show(string name)
 		{
-			GameObject go = FindAny(name);
+			string[] path = name.Split('/');
+			GameObject go = FindAny(path[0]);
+			for (int i = 1; i < path.Length && go != null; i++)
+			{
+				Transform child = go.transform.FindChild(path[i]);
+				go = child == null ? null : child.gameObject;
+			}
 			if (go == null) { Output.WriteLine("error no " + name); return; }
-			Output.WriteLine(name + (go.activeInHierarchy ? " active" : " inactive") + " pos " + go.transform.position + " euler " + go.transform.eulerAngles + " scale " + go.transform.localScale);
+			TextMesh textMesh = go.GetComponent<TextMesh>();
+			Output.WriteLine(name + (go.activeInHierarchy ? " active" : " inactive") + " pos " + go.transform.position + " euler " + go.transform.eulerAngles + " scale " + go.transform.localScale.ToString("F4") + (textMesh == null ? string.Empty : " text " + textMesh.text));
 		}
 	}
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using Example;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,8 +31,7 @@ namespace Tests
 
 		public static string Load(string scene, int frames = 2)
 		{
-			SceneManager.LoadScene(scene);
-			return Run("frames " + (frames + 1));
+			return Run("load " + scene, "frames " + frames);
 		}
 
 		/// <summary>Loads the game scene and runs until this client's player stands in its room.</summary>

@@ -60,9 +60,9 @@ namespace Tests
 			Assert.True(Shows("label", name));
 			Assert.Contains("scene genreSeletion", Run("key Return", "frames 2"));
 
-			SignIn(name, "999");
-			Assert.False(Shows("label", "Hello"));
-			Assert.False(Shows("button", "OK"));
+			SignIn("Petr", "abc");
+			Assert.True(Shows("label", "An error has occurred"));
+			Assert.Equal("", PlayerPrefs.GetString("AuthorizationAPI_name", ""));
 		}
 
 		static void Poll(System.Func<bool> until)

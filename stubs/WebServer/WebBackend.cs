@@ -39,14 +39,15 @@ namespace WebServer
 		}
 
 		/// <summary>
-		/// A new name is registered with a new number, which is the answer; a registered full name
-		/// with its password answers empty; anything else answers an error.
+		/// A new name with a password is registered with a new number, which is the answer; a
+		/// registered full name with its password answers empty; anything else answers an error.
 		/// </summary>
 		string Authorize(string name, string password)
 		{
 			lock (sync)
 			{
 				if (string.IsNullOrEmpty(name)) return "Error: empty name";
+				if (string.IsNullOrEmpty(password)) return "Error: empty password";
 				string known;
 				if (passwords.TryGetValue(name, out known)) return known == password ? string.Empty : "Error: wrong password";
 				int number = passwords.Count + 1;
