@@ -102,23 +102,23 @@ public class PaintMapToTexture : MonoBehaviour {
 
 				//X
 				if(gam.transform.position.x>0){
-					if(gam.transform.position.x>=maxX){
+					if(gam.transform.position.x+additionalArea>=maxX){
 						maxX=gam.transform.position.x+additionalArea;
 					}
 				}else
 				if(gam.transform.position.x<=0){
-					if(gam.transform.position.x<=minX){
+					if(gam.transform.position.x-additionalArea<=minX){
 						minX=gam.transform.position.x-additionalArea;
 					}
 				}
 
 				//Z
 				if(gam.transform.position.z>0){
-					if(gam.transform.position.z>=maxZ){
+					if(gam.transform.position.z+additionalArea>=maxZ){
 						maxZ=gam.transform.position.z+additionalArea;
 					}
 				}else if(gam.transform.position.z<=0){
-					if(gam.transform.position.z<=minZ){
+					if(gam.transform.position.z-additionalArea<=minZ){
 						minZ=gam.transform.position.z-additionalArea;
 					}
 				}

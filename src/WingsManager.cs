@@ -266,6 +266,7 @@ public class WingsManager : MonoBehaviour
     {
         this.wingSize += this.sizeIncreazeStep;
         this.ChangeWingsSize(this.wingSize);
+        this.photonView.RPC("ChangeWingsSize", PhotonTargets.All, this.wingSize);
         PlayerPrefs.SetFloat(this.PLAYER_PREF_WingSize, this.wingSize);
         return true;
     }

@@ -30,7 +30,7 @@ namespace Tests
 			Run("net off");
 			Load("scene_4", 4);
 			Run("net on");
-			Assert.True(Shows("label", "Соеденится не получилось"));
+			Assert.True(Shows("label", "Connect failed."));
 		}
 
 		[Fact]
@@ -65,7 +65,7 @@ namespace Tests
 			Run("room s_v2_cene_0@" + (PhotonNetwork.GetRoomList().Length + 2) + " 25");
 			Load("scene_0", 6);
 			Assert.Null(PhotonNetwork.room);
-			Assert.True(Shows("label", "Соеденится не получилось"));
+			Assert.True(Shows("label", "Connect failed."));
 		}
 
 		[Fact]
@@ -82,7 +82,7 @@ namespace Tests
 			Join();
 			Transform camera = Player.transform.FindChild("Camera");
 			Run("down 600 300", "frames 1", "move 650 300", "frames 1");
-			Assert.NotEqual(0f, Player.transform.eulerAngles.y);
+			Assert.Equal(17.5f, Player.transform.eulerAngles.y, 1);
 			for (int i = 0; i < 30; i++) Run("move 650 " + (290 - i * 10), "frames 1");
 			Assert.True(camera.forward.y > 0.9f && Vector3.Dot(camera.forward, Player.transform.forward) > 0f);
 			float pitch = camera.eulerAngles.x;
@@ -200,7 +200,7 @@ namespace Tests
 				Assert.False(copy.GetComponent<PhotonView>().isMine);
 				Assert.False(copy.transform.FindChild("Male").gameObject.activeSelf);
 				Assert.True(copy.transform.FindChild("Female").gameObject.activeSelf);
-				Assert.Equal(NS_AUTHORIZATION.Authorization.GetRegisteredName(), copy.transform.FindChild("name_text").GetComponent<TextMesh>().text);
+				Assert.Contains(" text " + NS_AUTHORIZATION.Authorization.GetRegisteredName(), Run("show photonPlayer(Clone)/name_text"));
 				Assert.True(copy.transform.FindChild("name_text").gameObject.activeSelf);
 				Assert.False(Player.transform.FindChild("name_text").gameObject.activeSelf);
 
@@ -217,6 +217,11 @@ namespace Tests
 
 				Run("keydown Alpha1", "frames 2", "keyup Alpha1");
 				Assert.True(copy.transform.FindChild("Female").GetComponent<Animator>().GetBool("hello"));
+
+				Vector3 size = wing.localScale;
+				Run("enter EnergyBall", "frames 400");
+				Assert.True(wing.localScale.y > size.y);
+				Assert.Equal(Player.transform.FindChild("Female").FindChild("Wingpair" + WingsManager.curentWinpairSelected).FindChild("WingLeft").localScale, wing.localScale);
 			}
 			finally
 			{

@@ -29,6 +29,9 @@ namespace Tests
 			Run("down " + (int)(right.rect.x + 5) + " " + (int)(right.rect.y + 5), "frames 10", "up", "frames 2");
 			Assert.True(camera.transform.position.x > start.x + 10);
 			Assert.True(Drawn.Last(r => r.kind == "texture" && r.rect.width == 3).rect.x > marker.rect.x);
+			camera.transform.position = new Vector3(Named("MainCube(Clone)").Max(c => c.transform.position.x) + 16, 40, start.z);
+			Run("frames 2");
+			Assert.InRange(Drawn.Last(r => r.kind == "texture" && r.rect.width == 3).rect.x, 130, Find("texture", "map_background").rect.width - 3);
 			Assert.True(Shows("texture", "map_background"));
 			GUI.Record up = Find("button", "UP");
 			Run("down " + (int)(up.rect.x + 5) + " " + (int)(up.rect.y + 5), "frames 10", "up", "frames 1");

@@ -78,9 +78,10 @@ namespace Tests
 		public void ChatSendsWhatTheKeyboardConfirmsAndShowsMessagesComingBack()
 		{
 			Join();
-			WWWForm form = new WWWForm();
-			form.AddField("message", "®News_system text");
-			new WWW(chatUrl + "SendMessage.php", form);
+			Run("post ®News_system text");
+			GUI.Record bar = Find("button", "This is chat. Click to write a message.");
+			Run("down 600 300", "move " + (int)(bar.rect.x + 5) + " " + (int)(bar.rect.y + 5), "up", "frames 1");
+			Assert.True(CP_PA_W.CP_PA_W_PlayerControll.Instance.CanControl);
 			Click("button", "This is chat. Click to write a message.");
 			Assert.False(CP_PA_W.CP_PA_W_PlayerControll.Instance.CanControl);
 			Click("button", "✉");

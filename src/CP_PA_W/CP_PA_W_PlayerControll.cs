@@ -457,7 +457,7 @@ namespace CP_PA_W
                 if (canControl)
                 {
                     CameraAndPlayerRotationAnMove_Mobile();
-                    ControllMovement_PC();
+                    if (Input.touches.Length == 0) ControllMovement_PC();
                     ControllAnimations_PC();
                 }
             }

@@ -171,22 +171,22 @@ namespace PhotonForAndroid
 
         void OnPhotonCreateRoomFailed(object[] codeAndMsg)
         {
-            connectInfo = "Соеденится не получилось";
+            SetConnectInfoToFailed();
         }
 
         void OnPhotonJoinRoomFailed(object[] codeAndMsg)
         {
-            connectInfo = "Соеденится не получилось";
+            SetConnectInfoToFailed();
         }
 
         void OnFailedToConnectToPhoton(DisconnectCause cause)
         {
-            connectInfo = "Соеденится не получилось";
+            SetConnectInfoToFailed();
         }
 
         void OnConnectionFail(DisconnectCause cause)
         {
-            connectInfo = "Соеденится не получилось";
+            SetConnectInfoToFailed();
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's immediate-mode GUI: nothing is drawn; each Label, Button, RepeatButton
 // and DrawTexture of the frame is recorded for the host. A Button is true on the frame the pointer is
-// released inside it, a RepeatButton while the pointer is held inside it.
+// released inside it after a press that began there, a RepeatButton while the pointer is held inside it.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -121,7 +121,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Add("button", position, text);
-			return Input.GetMouseButtonUp(0) && PointerInside(position);
+			return Input.GetMouseButtonUp(0) && PointerInside(position) && position.Contains(Input.PressGui);
 		}
 
 		public static bool RepeatButton(Rect position, string text)

@@ -50,7 +50,7 @@ namespace UnityEngine
 	{
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		static bool pointerHeld, pointerDown, pointerUp;
-		static Vector2 pointer, delta;
+		static Vector2 pointer, delta, press;
 		public static string inputString = string.Empty;
 		public static readonly Gyroscope gyro = new Gyroscope();
 
@@ -80,11 +80,13 @@ namespace UnityEngine
 
 		/// <summary>Host side: the pointer in GUI coordinates, top-left origin.</summary>
 		public static Vector2 PointerGui { get { return pointer; } }
+		/// <summary>Host side: where the pointer went down, in GUI coordinates.</summary>
+		public static Vector2 PressGui { get { return press; } }
 
 		public static void KeyDown(KeyCode key) { if (held.Add(key)) down.Add(key); }
 		public static void KeyUp(KeyCode key) { if (held.Remove(key)) up.Add(key); }
 		public static void Type(string text) { inputString += text; }
-		public static void PointerDown(float x, float y) { pointer = new Vector2(x, y); pointerHeld = pointerDown = true; }
+		public static void PointerDown(float x, float y) { press = pointer = new Vector2(x, y); pointerHeld = pointerDown = true; }
 		public static void PointerMove(float x, float y) { delta = new Vector2(delta.x + x - pointer.x, delta.y + y - pointer.y); pointer = new Vector2(x, y); }
 		public static void PointerUp() { if (pointerHeld) { pointerHeld = false; pointerUp = true; } }
 
