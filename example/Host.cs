@@ -76,7 +76,10 @@ namespace Example
 				case "keydown": Input.KeyDown(Key(a[1])); break;
 				case "keyup": Input.KeyUp(Key(a[1])); break;
 				case "type": Input.Type(rest); Frames(1); break;
-				case "tap": if (GameObject.Find(rest) == null) Output.WriteLine("error no " + rest); else GameObject.Find(rest).SendMessage("OnMouseDown", null); break;
+				case "tap":
+					GameObject tapped = GameObject.Find(rest);
+					if (tapped == null) Output.WriteLine("error no " + rest); else tapped.SendMessage("OnMouseDown", null);
+					break;
 				case "enter": Touch(rest, "OnTriggerEnter", false); break;
 				case "exit": Touch(rest, "OnCollisionExit", true); break;
 				case "focus":
