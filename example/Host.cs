@@ -6,7 +6,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -34,7 +35,15 @@ namespace Example
 			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 			Backend.Version = Environment.GetEnvironmentVariable("GAME_SERVER_VERSION") ?? "3";
 			Backend.Start();
-			HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Backend.Port);
+			WWW.handler.UseProxy = false;
+			WWW.handler.ConnectCallback = async (context, cancel) =>
+			{
+				Socket socket = new Socket(SocketType.Stream, ProtocolType.Tcp);
+				await socket.ConnectAsync(IPAddress.Loopback, context.DnsEndPoint.Port == 443 ? Backend.HttpsPort : Backend.Port, cancel);
+				return new NetworkStream(socket, true);
+			};
+			WWW.handler.SslOptions.CertificateChainPolicy = new X509ChainPolicy { TrustMode = X509ChainTrustMode.CustomRootTrust, RevocationMode = X509RevocationMode.NoCheck };
+			WWW.handler.SslOptions.CertificateChainPolicy.CustomTrustStore.Add(Backend.Certificate);
 			Screen.width = 800;
 			Screen.height = 480;
 			Screen.dpi = 160;

@@ -32,7 +32,7 @@ class Localizator
 
     /// <summary>
     /// Each region picks one string by Application.systemLanguage, read again for every switch.
-    /// Languages without a case leave the field null, so callers must handle a null text.
+    /// Languages without a case get the English text.
     /// </summary>
     public void Init()
 {
@@ -51,12 +51,13 @@ class Localizator
 	case (SystemLanguage.Czech): strMyGameAdsOpenGooglePlay = "Otevřete Google Play, a dívat se na hru."; break;
 	case (SystemLanguage.Danish): strMyGameAdsOpenGooglePlay = "Åbn Google Play, og se kampen."; break;
 	case (SystemLanguage.Dutch): strMyGameAdsOpenGooglePlay = "Open Google spelen, en kijken naar de wedstrijd."; break;
-	// Arabic, Faroese, Hebrew and Thai have no own text and use the English one, as does Unknown.
+	// Arabic, Faroese, Hebrew, Thai and any language without a case use the English text, as does Unknown.
 	case (SystemLanguage.Arabic):
 	case (SystemLanguage.English):
 	case (SystemLanguage.Faroese):
 	case (SystemLanguage.Hebrew):
 	case (SystemLanguage.Thai):
+	default:
 	case (SystemLanguage.Unknown): strMyGameAdsOpenGooglePlay = "Open Google play, and watch the game."; break;
 	case (SystemLanguage.Estonian): strMyGameAdsOpenGooglePlay = "Avage Google mängida ja vaadata mängu."; break;
 	case (SystemLanguage.Finnish): strMyGameAdsOpenGooglePlay = "Avaa Google Play ja katsella peliä."; break;
@@ -108,6 +109,7 @@ class Localizator
 	case (SystemLanguage.Faroese):
 	case (SystemLanguage.Hebrew):
 	case (SystemLanguage.Thai):
+	default:
 	case (SystemLanguage.Unknown): strHelloIAmDeveloper = "Hello I am one of the developers of this game. I suggest you download our game another."; break;
 	case (SystemLanguage.Estonian): strHelloIAmDeveloper = "Tere Ma olen üks arendajad seda mängu. Ma soovitan teil laadida meie mängu teise."; break;
 	case (SystemLanguage.Finnish): strHelloIAmDeveloper = "Hei Olen yksi kehittäjistä tämän pelin. Ehdotan ladata pelin toiseen."; break;
@@ -157,6 +159,7 @@ class Localizator
 	case (SystemLanguage.Faroese):
 	case (SystemLanguage.Hebrew):
 	case (SystemLanguage.Thai):
+	default:
 	case (SystemLanguage.Unknown): strLoading = "Loading"; break;
 	case (SystemLanguage.Estonian): strLoading = "Laadimine"; break;
 	case (SystemLanguage.Finnish): strLoading = "Lastaus"; break;

@@ -220,9 +220,10 @@ namespace UnityEngine
 		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString(CultureInfo.InvariantCulture)); }
 	}
 
-	/// <summary>Real HTTP through HttpClient, finished in the constructor: GET, or a form POST.</summary>
+	/// <summary>Real HTTP through HttpClient, finished in the constructor: GET, or a form POST. The host sets up its handler.</summary>
 	public class WWW : IDisposable
 	{
+		public static readonly SocketsHttpHandler handler = new SocketsHttpHandler();
 		static HttpClient client;
 		public string text = string.Empty;
 		public string error;
@@ -231,7 +232,7 @@ namespace UnityEngine
 
 		public WWW(string url, WWWForm form)
 		{
-			if (client == null) client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+			if (client == null) client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) };
 			try
 			{
 				HttpResponseMessage response = form == null

@@ -6,7 +6,7 @@ namespace NS_AUTHORIZATION.API
 {
 	public class AuthorizationAPI
 	{
-		const string cstUrlAuthorization="http://auth.example/Unity/Plugins/Authorization/AuthorizationFromUnity.php";
+		const string cstUrlAuthorization="https://auth.example/Unity/Plugins/Authorization/AuthorizationFromUnity.php";
 		const string cstErrorStringPHPVAR="Error";
 		private static string error = "";
 
@@ -53,7 +53,7 @@ namespace NS_AUTHORIZATION.API
 
 		public bool IsAuthorized()
 		{
-			if(enCurentState==EN_CURENT_STATE.SUCSESSFULL_AUTHORIZED || LoadNameFromPlayerPrefs())
+			if(enCurentState==EN_CURENT_STATE.SUCSESSFULL_AUTHORIZED || PlayerPrefs.GetString(PLAYERPREFS_name,"").Length>0)
 				return true;
 			return false;
 		}

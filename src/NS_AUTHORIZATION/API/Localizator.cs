@@ -26,7 +26,6 @@ namespace NS_AUTHORIZATION.API
 				this.strHello = "Hallo";
 				this.strYourName = "Jou naam";
 				this.strYourPassword = "Jou wagwoord";
-				this.strYourName = String.Empty;
 				this.strError = "'N Fout het voorgekom. Probeer asseblief later weer of gaan jou internet-verbinding.";
 				break;
 
@@ -93,6 +92,7 @@ namespace NS_AUTHORIZATION.API
 			case UnityEngine.SystemLanguage.Hebrew:
 			case UnityEngine.SystemLanguage.Thai:
 			case UnityEngine.SystemLanguage.Unknown:
+			default:
 				this.strHello = "Hello";
 				this.strYourName = "Your name";
 				this.strYourPassword = "Your password";
@@ -157,7 +157,7 @@ namespace NS_AUTHORIZATION.API
 
 			case UnityEngine.SystemLanguage.Italian:
 				this.strHello = "Ciao";
-				this.strYourName = "Nama Anda";
+				this.strYourName = "Il tuo nome";
 				this.strYourPassword = "La password";
 				this.strError = "Si è verificato un errore. Si prega di riprovare più tardi o controllare la connessione a Internet.";
 				break;
@@ -314,6 +314,7 @@ namespace NS_AUTHORIZATION.API
 			case UnityEngine.SystemLanguage.Hebrew:
 			case UnityEngine.SystemLanguage.Thai:
 			case UnityEngine.SystemLanguage.Unknown:
+			default:
 				this.strLoading = "Loading";
 				break;
 				

@@ -71,8 +71,8 @@ namespace NS_AUTHORIZATION.API
 
 			skinMy.button.border = new RectOffset(2,2,2,2);
 			skinMy.button.normal.background = textureButton;
-			GUI.skin.button.active.background = textureButton;
-			GUI.skin.button.hover.background = textureButton;
+			skinMy.button.active.background = textureButton;
+			skinMy.button.hover.background = textureButton;
 
 
             initAutoFlag=true;
