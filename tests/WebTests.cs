@@ -113,8 +113,29 @@ namespace Tests
 			Assert.Equal(ChatWWW.MessageType.USER_MESSAGE, user.GetMessageType());
 			Assert.Equal("Olga7", user.GetAuthor());
 			Assert.Equal("com.VelvavelGame.Labyrinth", user.GetBundleId());
-			Assert.Equal(ChatWWW.MessageType.UNKNOWN_FORMAT, ChatWWW.ProcessNewMessage("®a_b_c").GetMessageType());
+			Assert.Equal("hello_world", ChatWWW.ProcessNewMessage("Labyrinth_Olga7_hello_world").GetMessage());
+			Assert.Equal("b_c", ChatWWW.ProcessNewMessage("®a_b_c").GetMessage());
+			Assert.Equal(ChatWWW.MessageType.UNKNOWN_FORMAT, ChatWWW.ProcessNewMessage("®abc").GetMessageType());
 			Assert.Equal(ChatWWW.MessageType.UNKNOWN_FORMAT, ChatWWW.ProcessNewMessage("a_b").GetMessageType());
+		}
+
+		static NS_CHAT_WWW.API.Localizator Texts(SystemLanguage language)
+		{
+			Application.systemLanguage = language;
+			NS_CHAT_WWW.API.Localizator texts = new NS_CHAT_WWW.API.Localizator();
+			texts.Init();
+			Application.systemLanguage = SystemLanguage.English;
+			return texts;
+		}
+
+		[Fact]
+		public void ChatTextsFollowTheSystemLanguageAndOthersGetEnglish()
+		{
+			Assert.Equal(Texts(SystemLanguage.English).GetStrThisIsChat(), Texts(SystemLanguage.Vietnamese).GetStrThisIsChat());
+			Assert.Equal(Texts(SystemLanguage.English).GetStrOpenGooglePlay(), Texts(SystemLanguage.Vietnamese).GetStrOpenGooglePlay());
+			Assert.Contains("giochi", Texts(SystemLanguage.Italian).GetStrHeIsInOtherGame());
+			Assert.NotEqual(Texts(SystemLanguage.Italian).GetStrHeIsInOtherGame(), Texts(SystemLanguage.Japanese).GetStrHeIsInOtherGame());
+			Assert.NotEqual(Texts(SystemLanguage.Latvian).GetStrThisIsChat(), Texts(SystemLanguage.Norwegian).GetStrThisIsChat());
 		}
 
 		static void Receive(string text)

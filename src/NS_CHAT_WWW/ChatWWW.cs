@@ -160,6 +160,7 @@ namespace NS_CHAT_WWW
 				if(isWWWFinished)
 				{
 					this.isWWWFinished = false;
+					this.lastLoadTime = CurentSecondsSpend();
 					StartCoroutine(LoadLastMessageIdFromWWW());
 				}
 			}
@@ -217,6 +218,7 @@ namespace NS_CHAT_WWW
 				ChatWWW.errorGet = "ErrorLoadLastMessageId";
 			}
 			
+			www.Dispose();
 			isWWWFinished = true;
 		}
 		
@@ -240,6 +242,7 @@ namespace NS_CHAT_WWW
 				ChatWWW.errorSend = "ErrorSendMessage";
 			}
 			
+			www.Dispose();
 			isWWWFinished = true;
 		}
 				
@@ -252,7 +255,7 @@ namespace NS_CHAT_WWW
 			string bundleId = string.Empty;
 			if(inMsg[0].ToString() == "®")
 			{
-				string[] arrStrings = inMsg.Remove(0,  1).Split(new char[]{'_'});
+				string[] arrStrings = inMsg.Remove(0,  1).Split(new char[]{'_'}, 2);
 				if(arrStrings.Length == 2)
 				{
 					type = MessageType.INTERESTING_FACT;
@@ -267,7 +270,7 @@ namespace NS_CHAT_WWW
 			}
 			else
 			{
-				string[] arrStrings = inMsg.Split(new char[]{'_'});
+				string[] arrStrings = inMsg.Split(new char[]{'_'}, 3);
 				if(arrStrings.Length == 3)
 				{
 					type = MessageType.USER_MESSAGE;

@@ -35,7 +35,7 @@ namespace NS_CHAT_WWW.API
 
         /// <summary>
         /// These getters return whatever the last Init stored. They return null if Init has not
-        /// run, or if the system language matched no case in that text's switch.
+        /// run.
         /// </summary>
         public string GetStrThisIsChat() { return strThisIsChat;}
         public string GetStrHello() { return strHello;}
@@ -46,10 +46,9 @@ namespace NS_CHAT_WWW.API
         /// <summary>
         /// Runs five independent switches on Application.systemLanguage, one per text. Their order
         /// does not matter, since none reads another's result. Calling Init again reads the
-        /// language again and overwrites each text its switch matches. A text whose switch has no
-        /// case for the current language keeps its earlier value, which is null on a fresh
-        /// instance. To add a language, add a case to all five switches, or some getters will
-        /// return null for it.
+        /// language again and overwrites each text. A language with no case of its own gets the
+        /// English text. To add a language, add a case to all five switches, or some texts will
+        /// be English for it.
         /// </summary>
         public void Init()
         {
@@ -67,15 +66,15 @@ namespace NS_CHAT_WWW.API
                 case SystemLanguage.ChineseTraditional:
                 case SystemLanguage.ChineseSimplified:
                                                  strOpenGooglePlay = "打开谷歌播放和观看比赛，这是发挥"; break;
-                case SystemLanguage.Czech:       strOpenGooglePlay = "Otevřete Google Play, a dívat se na hru, která se hraje Karel"; break;
+                case SystemLanguage.Czech:       strOpenGooglePlay = "Otevřete Google Play, a dívat se na hru, která se hraje"; break;
                 case SystemLanguage.Danish:      strOpenGooglePlay = "Åbn Google Play, og se spillet, som spilles"; break;
                 case SystemLanguage.Dutch:       strOpenGooglePlay = "Open Google play, en kijken naar het spel, dat wordt gespeeld"; break;
 
-                // Unknown and the listed languages with no translation of their own share the
-                // English text. This is the fallback, and it applies only to the values named
-                // here. Any other SystemLanguage value has no case and assigns nothing.
+                // Unknown, the listed languages and any other with no translation of their own
+                // share the English text. This is the fallback.
                 case SystemLanguage.Unknown:
                 case SystemLanguage.English:
+                default:
                 case SystemLanguage.Arabic:
                 case SystemLanguage.Faroese:
                 case SystemLanguage.Hebrew:
@@ -122,7 +121,7 @@ namespace NS_CHAT_WWW.API
             {
                 case SystemLanguage.Afrikaans:   strHeIsInOtherGame = "skryf van ander speletjies. Hierdie klets is algemeen om al die speletjies wat ontwikkel is deur Elnoza."; break;
                 case SystemLanguage.Basque:      strHeIsInOtherGame = "jokoak beste idazten. Berriketa hau Elnoza garatutako jokoak guztietarako komuna da."; break;
-                case SystemLanguage.Belarusian:  strHeIsInOtherGame = "Vпіша з іншай гульні. Гэты чат агульны на ўсе гульні распрацаваныя кампаніяй Elnoza."; break;
+                case SystemLanguage.Belarusian:  strHeIsInOtherGame = "піша з іншай гульні. Гэты чат агульны на ўсе гульні распрацаваныя кампаніяй Elnoza."; break;
                 case SystemLanguage.Bulgarian:   strHeIsInOtherGame = "пише от други игри. Този разговор е общ за всички игри, разработени от Elnoza."; break;
                 case SystemLanguage.Catalan:     strHeIsInOtherGame = "escriu des d'altres jocs. Aquest xat és comú a tots els jocs desenvolupats per Elnoza."; break;
                 case SystemLanguage.Chinese:
@@ -138,6 +137,7 @@ namespace NS_CHAT_WWW.API
                 // a single set.
                 case SystemLanguage.Unknown:
                 case SystemLanguage.English:
+                default:
                 case SystemLanguage.Arabic:
                 case SystemLanguage.Faroese:
                 case SystemLanguage.Hebrew:
@@ -155,15 +155,15 @@ namespace NS_CHAT_WWW.API
                 case SystemLanguage.Hungarian:   strHeIsInOtherGame = "írja a többi játék. Ez a beszélgetés a közös az összes játékok által kifejlesztett Elnoza."; break;
                 case SystemLanguage.Icelandic:   strHeIsInOtherGame = "skrifar frá öðrum leikjum. Þetta spjall er sameiginlegt öllum leikjum þróað af Elnoza."; break;
                 case SystemLanguage.Indonesian:  strHeIsInOtherGame = "menulis dari permainan lainnya. Chatting ini adalah umum untuk semua game yang dikembangkan oleh Elnoza."; break;
-                case SystemLanguage.Italian:     strHeIsInOtherGame = "scríobhann ó chluichí eile. Tá an comhrá a bhaineann leis na cluichí atá forbartha ag Elnoza."; break;
-                case SystemLanguage.Japanese:    strHeIsInOtherGame = "scrive da altri giochi. Questa chat è comune a tutti i giochi sviluppati da Elnoza."; break;
+                case SystemLanguage.Italian:     strHeIsInOtherGame = "scrive da altri giochi. Questa chat è comune a tutti i giochi sviluppati da Elnoza."; break;
+                case SystemLanguage.Japanese:    strHeIsInOtherGame = "他のゲームから書いています。このチャットはElnozaが開発したすべてのゲームに共通です。"; break;
                 case SystemLanguage.Korean:      strHeIsInOtherGame = "그녀는 다른 게임에서 기록합니다. 이 채팅 Elnoza에 의해 개발 된 모든 게임에 공통입니다."; break;
                 case SystemLanguage.Latvian:     strHeIsInOtherGame = "raksta no citām spēlēm. Šī tērzēšana ir kopīgs visām spēlēm ar Elnoza izstrādātajiem."; break;
                 case SystemLanguage.Lithuanian:  strHeIsInOtherGame = "rašo iš kitų žaidimų. Šis pokalbis yra bendras visoms žaidimų sukurtų Elnoza."; break;
                 case SystemLanguage.Norwegian:   strHeIsInOtherGame = "skriver fra andre spill. Denne praten er felles for alle spill utviklet av Elnoza."; break;
                 case SystemLanguage.Polish:      strHeIsInOtherGame = "pisze z innych gier. Ten czat jest wspólny dla wszystkich gier opracowanych przez Elnoza."; break;
                 case SystemLanguage.Portuguese:  strHeIsInOtherGame = "escreve a partir de outros jogos. Este chat é comum a todos os jogos desenvolvidos pela Elnoza."; break;
-                case SystemLanguage.Romanian:    strHeIsInOtherGame = "scrie din alte jocuri. Acest chat nu este comună pentru toate jocurile dezvoltate de Elnoza."; break;
+                case SystemLanguage.Romanian:    strHeIsInOtherGame = "scrie din alte jocuri. Acest chat este comun pentru toate jocurile dezvoltate de Elnoza."; break;
                 case SystemLanguage.Russian:
                 case SystemLanguage.Ukrainian:   strHeIsInOtherGame = "пишет из другой игры, этот чат общий на все игры разработанные компанией Elnoza."; break;
                 case SystemLanguage.SerboCroatian: strHeIsInOtherGame = "пише из других игара. Овај разговор је заједничко свим играма развио Welnelix."; break;
@@ -193,6 +193,7 @@ namespace NS_CHAT_WWW.API
 
                 case SystemLanguage.Unknown:
                 case SystemLanguage.English:
+                default:
                 case SystemLanguage.Arabic:
                 case SystemLanguage.Faroese:
                 case SystemLanguage.Hebrew:
@@ -227,8 +228,7 @@ namespace NS_CHAT_WWW.API
             }
 
             // Greeting text. Several languages share identical strings. Each still needs its own
-            // case, because a missing case leaves the field unassigned rather than falling back to
-            // English.
+            // case, because a missing case falls back to English.
             switch(Application.systemLanguage)
             {
                 case SystemLanguage.Afrikaans:   strHello = "Hallo"; break;
@@ -246,6 +246,7 @@ namespace NS_CHAT_WWW.API
 
                 case SystemLanguage.Unknown:
                 case SystemLanguage.English:
+                default:
                 case SystemLanguage.Arabic:
                 case SystemLanguage.Faroese:
                 case SystemLanguage.Hebrew:
@@ -298,10 +299,11 @@ namespace NS_CHAT_WWW.API
                 case SystemLanguage.Danish:      strThisIsChat = "Denne chat. Klik for at skrive en besked."; break;
                 case SystemLanguage.Dutch:       strThisIsChat = "Deze chat. Klik hier om een bericht te schrijven."; break;
 
-                // The same fallback group again: Unknown, English, Arabic, Faroese, Hebrew and
-                // Thai all receive the English hint.
+                // The same fallback group again: Unknown, English, Arabic, Faroese, Hebrew, Thai
+                // and any other language receive the English hint.
                 case SystemLanguage.Unknown:
                 case SystemLanguage.English:
+                default:
                 case SystemLanguage.Arabic:
                 case SystemLanguage.Faroese:
                 case SystemLanguage.Hebrew:
@@ -321,7 +323,7 @@ namespace NS_CHAT_WWW.API
                 case SystemLanguage.Korean:      strThisIsChat = "이 채팅. 메시지를 작성 클릭합니다."; break;
                 case SystemLanguage.Latvian:     strThisIsChat = "Šī tērzēšana. Uzklikšķiniet, lai rakstītu ziņu."; break;
                 case SystemLanguage.Lithuanian:  strThisIsChat = "Šis pokalbis. Spustelėkite, jei norite rašyti žinutę."; break;
-                case SystemLanguage.Norwegian:   strThisIsChat = "Šī tērzēšana. Uzklikšķiniet, lai rakstītu ziņu...."; break;
+                case SystemLanguage.Norwegian:   strThisIsChat = "Denne chatten. Klikk for å skrive en melding."; break;
                 case SystemLanguage.Polish:      strThisIsChat = "Ten czat. Kliknij aby napisać wiadomość."; break;
                 case SystemLanguage.Portuguese:  strThisIsChat = "Este chat. Clique para escrever uma mensagem."; break;
                 case SystemLanguage.Romanian:    strThisIsChat = "Acest chat. Click aici pentru a scrie un mesaj."; break;
