@@ -13,6 +13,7 @@ public class GUIGameManu  {
 	static Rect manuBoxRect;
 	static bool isManuOpened = false;
 	static bool wasInited = false;
+	static int escFrame = -1;
 	public static int rectangularButtonsSizePX = 0;
 	static int topBarHeight;
 	static int textButtonsWidth;
@@ -46,7 +47,8 @@ public class GUIGameManu  {
 	}
 	public static void OnGUIMy () {
 		GUI.depth = 100;//менбше значение - рисуется позднее (поверх того что позже нарисуется)
-		// Escape is checked once, before drawing, so one key press toggles the menu once.
+		// Escape is checked before drawing, and only on the first OnGUI pass of a frame, so one key
+		// press toggles the menu once.
 		EscPressProcessing();
 		if (isManuOpened) {
 			ManuBox ();
@@ -77,7 +79,8 @@ public class GUIGameManu  {
 		}
 	}
 	static void EscPressProcessing () {
-		if (Input.GetKeyDown(KeyCode.Escape)){
+		if (Input.GetKeyDown(KeyCode.Escape) && escFrame != Time.frameCount){
+			escFrame = Time.frameCount;
 			isManuOpened = !isManuOpened; 
 		}
 	}

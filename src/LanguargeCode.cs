@@ -12,6 +12,7 @@ public class LanguargeCode
 		{SystemLanguage.Basque,"eu"},{SystemLanguage.Belarusian,"be"},
 		{SystemLanguage.Bulgarian,"bg"},{SystemLanguage.Catalan,"ca"},
 		{SystemLanguage.Chinese,"zh"},{SystemLanguage.Czech,"cs"},
+		{SystemLanguage.ChineseSimplified,"zh"},{SystemLanguage.ChineseTraditional,"zh"},
 		{SystemLanguage.Danish,"da"},{SystemLanguage.Dutch,"nl"},
 		{SystemLanguage.English,"en"},{SystemLanguage.Estonian,"et"},
 		{SystemLanguage.Faroese,"fo"},{SystemLanguage.Finnish,"fi"},

@@ -56,13 +56,13 @@ public class Wing : MonoBehaviour {
 	public void Init (float startSize) {
 		// Uses mirorEffectX as it stands at the time of the call; CheckMirrorEffect is not called
 		// here first.
-		transform.localScale = new Vector3(startSize*mirorEffectX, startSize, startSize);
+		transform.localScale = new Vector3(startSize*-mirorEffectX, startSize, startSize);
 	}
 	public void ChangeSize(float _size){
 		CheckMirrorEffect ();
-		// Multiplying x by mirorEffectX keeps the sign of the mirrored scale while the size
+		// Multiplying x by -mirorEffectX keeps the sign of the mirrored scale while the size
 		// changes.
-		transformMy.localScale = new Vector3(_size*mirorEffectX, _size, _size);
+		transformMy.localScale = new Vector3(_size*-mirorEffectX, _size, _size);
 	}
 	public void ResetRotation () {
 		CheckMirrorEffect ();
@@ -95,8 +95,7 @@ public class Wing : MonoBehaviour {
 				transformMy.localEulerAngles.z);
 	}
 	private void CheckMirrorEffect () {
-		// Read only once: after ChangeSize has flipped the sign of scale, reading it again would
-		// give the wrong side.
+		// Read only once, when the wing is first set up.
 		if (!mirrorEffectChewcked) {
 			if (transform.localScale.x < 0) {
 				mirorEffectX = 1;

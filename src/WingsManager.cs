@@ -150,7 +150,7 @@ public class WingsManager : MonoBehaviour
             if (value)
             {
                 CP_PA_W_PlayerAnimatorControler.Instance.PlayAnimationAndSendViaPhoton(CP_PA_W_PlayerAnimatorControler.EnAnimations.IDLE);
-                // Update subtracts the seconds since this moment every frame while flying.
+                // The moment this flight began.
                 WingsManager.startWingingTime = Time.time;
             }
             else
@@ -409,9 +409,8 @@ public class WingsManager : MonoBehaviour
             {
                 this.GetCurentWingpair().wingLeft.Rotation(this.wingSpeed);
                 this.GetCurentWingpair().wingRight.Rotation(this.wingSpeed);
-                // The drain per frame equals the elapsed flight seconds, so energy empties faster
-                // the longer one flight lasts.
-                this.curentForcesReserv -= Time.time - WingsManager.startWingingTime;
+                // Drains one unit per second of flight, whatever the frame rate.
+                this.curentForcesReserv -= Time.deltaTime;
                 // Damps falling speed to 80% each frame while the wings flap.
                 if ((double) this.rigidbodyMy.velocity.y < 0.0)
                     this.rigidbodyMy.velocity = new Vector3(this.rigidbodyMy.velocity.x, this.rigidbodyMy.velocity.y * 0.8f, this.rigidbodyMy.velocity.z);

@@ -65,6 +65,9 @@ public class initLevel : MonoBehaviour {
         // clears every mark, so blockMainCubes and OpenDoors have to run inside the build, before
         // that loop.
         mainCubesPastebAR = new bool[iLevelSize, iLevelSize];
+        mainCubesInstantiated = new GameObject[iLevelSize * iLevelSize];
+        blockCubeInstantiated = new GameObject[4 * iLevelSize * iLevelSize];
+        CubeInstantiated = new GameObject[iLevelSize, iLevelSize];
 
 		//получаем количество основных кубов из массива кубов.
 		numberOfMainCubs=mainCube.Length;

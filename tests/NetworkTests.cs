@@ -55,17 +55,14 @@ namespace Tests
 			Run("room s_v2_cene_0@1 20");
 			Join("scene_0");
 			Assert.Equal("s_v2_cene_0@" + (PhotonNetwork.GetRoomList().Length), PhotonNetwork.room.name);
-		}
 
-		[Fact]
-		public void CreatingARoomWhoseNameIsTakenShowsTheFailure()
-		{
 			PhotonNetwork.Disconnect();
 			foreach (RoomInfo r in PhotonNetwork.GetRoomList().Where(r => r.name.StartsWith("s_v2_cene_0")).ToArray()) Run("room " + r.name + " 25");
-			Run("room s_v2_cene_0@" + (PhotonNetwork.GetRoomList().Length + 2) + " 25");
-			Load("scene_0", 6);
-			Assert.Null(PhotonNetwork.room);
-			Assert.True(Shows("label", "Connect failed."));
+			string[] listed = PhotonNetwork.GetRoomList().Select(r => r.name).Append("s_v2_cene_0@" + (PhotonNetwork.GetRoomList().Length + 2)).ToArray();
+			Run("room " + listed.Last() + " 25");
+			Join("scene_0");
+			Assert.DoesNotContain(PhotonNetwork.room.name, listed);
+			Assert.NotNull(Player);
 		}
 
 		[Fact]
@@ -154,7 +151,7 @@ namespace Tests
 			Assert.True(WingsManager.Instance.IsActive);
 			Run("frames 20");
 			Assert.True(WingsManager.Instance.IsActive);
-			Assert.True(Energy() < full);
+			Assert.Equal(full - 1, Energy());
 			Run("up", "frames 1");
 			Assert.False(WingsManager.Instance.IsActive);
 			int drained = Energy();

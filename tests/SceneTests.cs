@@ -42,6 +42,11 @@ namespace Tests
 			Assert.False(Shows("button", "UP"));
 			Run("key Escape", "frames 10");
 			Assert.True(Shows("button", "UP"));
+
+			Run("load menu3D");
+			Object("Level").GetComponent<initLevel>().iLevelSize = 40;
+			Assert.DoesNotContain("error", Run("frames 2"));
+			Assert.NotNull(GameObject.Find("FinalBlock"));
 		}
 
 		[Fact]

@@ -42,6 +42,7 @@ namespace CP_PA_W
             string roomToJoin = "";
             bool successParce = false;
             int roomCont = 0;
+            int roomMaxNumber = 0;
 
             // Inserts the version after the first letter of the level name, e.g. "Forest" becomes
             // "F_v2_orest". Rooms of other versions never match.
@@ -56,6 +57,9 @@ namespace CP_PA_W
                 string[] _splittedRoomname = room.name.Split('@');
                 if (_splittedRoomname.Length == 2)
                 {
+                    int roomNumber;
+                    if (_splittedRoomname[0] == roomGameVersionWithName && int.TryParse(_splittedRoomname[1], out roomNumber) && roomNumber > roomMaxNumber)
+                        roomMaxNumber = roomNumber;
                     // The first room with this prefix and fewer than 20 players wins.
                     if (_splittedRoomname[0] == roomGameVersionWithName && room.playerCount < 20)
                     {
@@ -74,9 +78,10 @@ namespace CP_PA_W
             else
             {
 
-                // The suffix is the count of all listed rooms plus one, e.g. three rooms listed
-                // gives "F_v2_orest@4".
-                string _newRoom = roomGameVersionWithName + "@" + (roomCont + 1);
+                // The suffix is one more than the count of all listed rooms or the highest listed
+                // number of this name, whichever is larger, e.g. three rooms listed gives
+                // "F_v2_orest@4", and a listed "F_v2_orest@6" gives "F_v2_orest@7".
+                string _newRoom = roomGameVersionWithName + "@" + (Mathf.Max(roomCont, roomMaxNumber) + 1);
 
                 Debug.Log("!Fcreated " + _newRoom);
                 

@@ -13,7 +13,8 @@ namespace UnityEngine
 	{
 		public static float deltaTime = 0.02f;
 		public static float time;
-		internal static void Advance() { time += deltaTime; }
+		public static int frameCount;
+		internal static void Advance() { time += deltaTime; frameCount++; }
 	}
 
 	public static class Screen
