@@ -178,9 +178,8 @@ public class WingsManager : MonoBehaviour
         if (this.photonView.isMine)
         {
 			MySkinBlack.I().ApplySkin();
-            string str1 = string.Empty;
-            Rect rect1 = new Rect(0.0f, (float)AdsSizeHelper.Banner_HEIGHT_PIXELS, (float)this.infoAreaWidthPX_AD, (float)this.infoAreaHeightPX_AD);
-            float positionY = rect1.position.y + (float)ScreenPersentage.PersentToPX(0.5f);
+            Rect rectInfoArea = new Rect(0.0f, AdsSizeHelper.Banner_HEIGHT_PIXELS, this.infoAreaWidthPX_AD, this.infoAreaHeightPX_AD);
+            float positionY = rectInfoArea.position.y + ScreenPersentage.PersentToPX(0.5f);
 
 
             switch (this.enCurentStatisticState)
@@ -193,11 +192,11 @@ public class WingsManager : MonoBehaviour
 						GUI.skin.label.padding = new RectOffset(0, 0, 0, 0);
 						GUI.skin.label.margin = new RectOffset(0, 0, 0, 0);
 
-						GUI.DrawTexture(rect1, ResourcesPickture.GetInstance().Get_panel_size_energy());
+						GUI.DrawTexture(rectInfoArea, ResourcesPickture.GetInstance().Get_panel_size_energy());
 
 
-						GUI.Label(new Rect((float)x, positionY + ScreenPersentage.PersentToPX(1.5f), (float)this.infoAreaWidthPX_AD, (float)this.infoAreaHeightPX_AD), this.GetRoundedWingSize() + string.Empty);
-						GUI.Label(new Rect((float)x, positionY + ScreenPersentage.PersentToPX(8), (float)this.infoAreaWidthPX_AD, (float)this.infoAreaHeightPX_AD), (int)this.curentForcesReserv + string.Empty);
+						GUI.Label(new Rect(x, positionY + ScreenPersentage.PersentToPX(1.5f), this.infoAreaWidthPX_AD, this.infoAreaHeightPX_AD), this.GetRoundedWingSize() + string.Empty);
+						GUI.Label(new Rect(x, positionY + ScreenPersentage.PersentToPX(8), this.infoAreaWidthPX_AD, this.infoAreaHeightPX_AD), (int)this.curentForcesReserv + string.Empty);
 
 						break;
 					}
@@ -206,22 +205,22 @@ public class WingsManager : MonoBehaviour
             // The reward notice is shown only while rewards are pending.
             if (WingsManager.SINIGUICounter <= 0)
                 return;
-            int x1 = ScreenPersentage.PersentToPX(75);
-            int width = ScreenPersentage.PersentToPX(15);
+            int noticeWidth = ScreenPersentage.PersentToPX(75);
+            int noticeHeight = ScreenPersentage.PersentToPX(15);
             // The offset grows by a factor of (1 + 2·dt) per frame, roughly e^(2t). From 0.001 to
             // a 1080-pixel width takes about 7 s.
             WingsManager.SINIGUIoffset = WingsManager.SINIGUIoffset + WingsManager.SINIGUIoffset * 2f * Time.deltaTime;
             // Subtracting the offset slides the panel up and left until it leaves the screen.
-            Rect rect2 = new Rect((float) (Screen.width / 2 - x1 / 2) - WingsManager.SINIGUIoffset, (float) (Screen.height / 2 - width / 2) - WingsManager.SINIGUIoffset, (float) x1, (float) width);
-            MySkinBlack.I().BackgroundDraw(rect2);
-            string str2 = string.Empty;
-            if ((double) this.wingSize < 1.0)
-                str2 = this.STRwingsIncreased + this.sizeIncreazeStep + "\n" + this.STRenegryIncreased + (object) this.forceMaxReserveIncreazeStep;
+            Rect rectNotice = new Rect((Screen.width / 2 - noticeWidth / 2) - WingsManager.SINIGUIoffset, (Screen.height / 2 - noticeHeight / 2) - WingsManager.SINIGUIoffset, noticeWidth, noticeHeight);
+            MySkinBlack.I().BackgroundDraw(rectNotice);
+            string strNotice;
+            if (this.wingSize < 1.0)
+                strNotice = this.STRwingsIncreased + this.sizeIncreazeStep + "\n" + this.STRenegryIncreased + this.forceMaxReserveIncreazeStep;
             else
-                str2 = this.STRenegryIncreased + (object) this.forceMaxReserveIncreazeStep;
-            MySkinBlack.I().TextDraw(rect2, str2, TextAnchor.MiddleCenter, true);
+                strNotice = this.STRenegryIncreased + this.forceMaxReserveIncreazeStep;
+            MySkinBlack.I().TextDraw(rectNotice, strNotice, TextAnchor.MiddleCenter, true);
             // A reward is applied only once the offset passes the screen width.
-            if ((double) WingsManager.SINIGUIoffset <= (double) Screen.width)
+            if (WingsManager.SINIGUIoffset <= Screen.width)
                 return;
             // IncreaseSize always returns true, so the other three steps always run.
             if (this.IncreaseSize())
@@ -274,7 +273,7 @@ public class WingsManager : MonoBehaviour
     private void DecreaseSpeed()
     {
         // Speed stops dropping once the wings reach full size.
-        if ((double) this.wingSize >= 1.0)
+        if (this.wingSize >= 1.0)
             return;
         this.wingSpeed -= this.speedDeceraseStep;
         PlayerPrefs.SetFloat(this.PLAYER_PREF_Speed, this.wingSpeed);
@@ -299,7 +298,7 @@ public class WingsManager : MonoBehaviour
         this.wingSize = PlayerPrefs.GetFloat(this.PLAYER_PREF_WingSize, this.wingSize);
         // A stored size at or below 0.05, zero included, is raised to the minimum. The other
         // values are loaded without bounds.
-        if((double) this.wingSize <= 0.05)
+        if(this.wingSize <= 0.05)
         {
             this.wingSize = 0.05f;
         }
@@ -379,7 +378,7 @@ public class WingsManager : MonoBehaviour
     {
         this.wingSize = _wingSize;
         float size = _wingSize;
-        if ((double) size > 1.0)
+        if (size > 1.0)
             size = 1f;
         this.GetCurentWingpair().wingLeft.ChangeSize(size);
         this.GetCurentWingpair().wingRight.ChangeSize(size);
@@ -389,7 +388,7 @@ public class WingsManager : MonoBehaviour
     {
         this.wingSize = _size;
         float size = _size;
-        if ((double) size > 1.0)
+        if (size > 1.0)
             size = 1f;
         this.GetCurentWingpair().wingLeft.Init(size);
         this.GetCurentWingpair().wingRight.Init(size);
@@ -405,14 +404,14 @@ public class WingsManager : MonoBehaviour
         }
         else if (this.isActive)
         {
-            if (this.rigidbodyMy != null && (double) this.curentForcesReserv > 0.0)
+            if (this.rigidbodyMy != null && this.curentForcesReserv > 0.0)
             {
                 this.GetCurentWingpair().wingLeft.Rotation(this.wingSpeed);
                 this.GetCurentWingpair().wingRight.Rotation(this.wingSpeed);
                 // Drains one unit per second of flight, whatever the frame rate.
                 this.curentForcesReserv -= Time.deltaTime;
                 // Damps falling speed to 80% each frame while the wings flap.
-                if ((double) this.rigidbodyMy.velocity.y < 0.0)
+                if (this.rigidbodyMy.velocity.y < 0.0)
                     this.rigidbodyMy.velocity = new Vector3(this.rigidbodyMy.velocity.x, this.rigidbodyMy.velocity.y * 0.8f, this.rigidbodyMy.velocity.z);
                 this.rigidbodyMy.useGravity = false;
                 this.rigidbodyMy.AddForce(0.0f, 10f * Time.deltaTime, 0.0f);
@@ -420,7 +419,7 @@ public class WingsManager : MonoBehaviour
             else
                 this.StopFly();
         }
-        else if ((double) this.curentForcesReserv < (double) this.maxForcesReserv)
+        else if (this.curentForcesReserv < this.maxForcesReserv)
             this.curentForcesReserv += this.maxForcesReserv / 50f * Time.deltaTime;
     }
 
@@ -436,7 +435,7 @@ public class WingsManager : MonoBehaviour
         this.GetCurentWingpair().wingLeft.ResetRotation();
         this.GetCurentWingpair().wingRight.ResetRotation();
         // Gravity is restored only when a rigidbody is assigned.
-        if (!(this.rigidbodyMy != null))
+        if (this.rigidbodyMy == null)
             return;
         this.rigidbodyMy.useGravity = true;
     }
