@@ -65,7 +65,7 @@ public class GUIGameManu  {
 		}
 		// Leaving to the dress scene disconnects from Photon first and closes the menu, because
 		// the open state is static and would survive the scene change.
-		if ((int)MySkinBlack.I().ButtonLongtext (rectButtonChangeDress, text, TextAnchor.MiddleCenter, true) == 0) {
+		if (MySkinBlack.I().ButtonLongtext (rectButtonChangeDress, text, TextAnchor.MiddleCenter, true) == MySkinBlack.EnButtonReaction.RELEASE) {
 			PhotonNetwork.Disconnect();
 			isManuOpened = false;
 			SceneLoader.LoadScene (sceneToLoadPrev);
@@ -74,7 +74,7 @@ public class GUIGameManu  {
 	static void ButtonCloseManu () {
 		// Square close button in the top right corner of the menu box, inset by offsetFromBoxPX.
 		Rect rect = new Rect (Screen.width - rectangularButtonsSizePX - offsetFromBoxPX, manuBoxRect.y + offsetFromBoxPX, rectangularButtonsSizePX, rectangularButtonsSizePX);
-		if ((int)MySkinBlack.I().ButtonRect (rect, ResourcesPickture.GetInstance ().Get_buttonClose()) == 0) {
+		if (MySkinBlack.I().ButtonRect (rect, ResourcesPickture.GetInstance ().Get_buttonClose()) == MySkinBlack.TouchPhaseMy.Began) {
 			isManuOpened = false;
 		}
 	}
@@ -92,7 +92,7 @@ public class GUIGameManu  {
 	/// </summary>
 	public static void ButtonOpenManu (int _iButtonSize) {
 		Rect rect = new Rect (Screen.width - _iButtonSize, Screen.height - _iButtonSize, _iButtonSize, _iButtonSize);
-		if ((int)MySkinBlack.I().ButtonRect (rect, ResourcesPickture.GetInstance ().Get_button_menu()) == 0) {
+		if (MySkinBlack.I().ButtonRect (rect, ResourcesPickture.GetInstance ().Get_button_menu()) == MySkinBlack.TouchPhaseMy.Began) {
 			isManuOpened = !isManuOpened;
 		}
 	}

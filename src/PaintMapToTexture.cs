@@ -145,8 +145,8 @@ public class PaintMapToTexture : MonoBehaviour {
 			//Определение координат позиции для текстуры
 			//так как высота/ширина текстуры задана, то надо вычислить, сколько пиксилей приходится на весь лабиринт
 			//собственно для этого и нужна переменная кофInPixesX(Y)
-			float coffInPixesX=(float)textureWidth/(float)allAreaWidth;
-			float coffInPixesY=(float)textureHeight/(float)allAreaHeight;
+			float coffInPixesX=textureWidth/allAreaWidth;
+			float coffInPixesY=textureHeight/allAreaHeight;
 
 			//определения текущей позиции на текстуре
 			float currentPlayerX=playerGameobject.transform.position.x;

@@ -34,7 +34,7 @@ public class SelectOnlineOrOfflineMode : MonoBehaviour {
 	void BackButton () {
 		int buttonSize = ScreenPersentage.PersentToPX (15f);
 		Rect buttonRect = new Rect (0, Screen.height - buttonSize, buttonSize, buttonSize);
-		if((int)MySkinBlack.I().ButtonRect (buttonRect, ResourcesPickture.GetInstance ().Get_button_previous_scene ()) == 0){
+		if(MySkinBlack.I().ButtonRect (buttonRect, ResourcesPickture.GetInstance ().Get_button_previous_scene ()) == MySkinBlack.TouchPhaseMy.Began){
 			SceneLoader.LoadScene (sceneToLoadPrev);
 		}
 	}

@@ -21,7 +21,7 @@ namespace NS_AdMobVelvavel
             int heightCDI = 50;
             var dp = NS_AdMobVelvavel.DisplayMetrics_v1_COPED_FROM_LABYRINTH_GAME.DisplayMetrics.density;
             // 50 density-independent units converted to pixels. Density 2 gives 100.
-            AdsSizeHelper.Banner_HEIGHT_PIXELS = (int)(dp * (float)heightCDI);
+            AdsSizeHelper.Banner_HEIGHT_PIXELS = (int)(dp * heightCDI);
         }
     }
 }

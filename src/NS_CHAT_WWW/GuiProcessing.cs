@@ -35,7 +35,7 @@ namespace NS_CHAT_WWW
 			public bool ButtonOpenChat(int iXStart, int iWidth)	
 			{
 				Rect rectButtonChat = new Rect(	
-					(float)iXStart, 
+					iXStart, 
 					Screen.height - GetButtonsHeight(), 
 					iWidth, 
 					GetButtonsHeight());
@@ -67,7 +67,7 @@ namespace NS_CHAT_WWW
 			/// </summary>
 			public int GetButtonsHeight()
 			{
-				return (int)(ScreenPersentage.PersentToPX(18));
+				return ScreenPersentage.PersentToPX(18);
 			}
 			/// <summary>
 			/// Draws the whole chat panel for one GUI pass and returns true only when the close
@@ -88,7 +88,7 @@ namespace NS_CHAT_WWW
 
 
 				
-				int iMargin = (int)(ScreenPersentage.PersentToPX(2));
+				int iMargin = ScreenPersentage.PersentToPX(2);
 				int iButtonHeight = GetButtonsHeight();
 				int iButtonsYStart = Screen.height - iButtonHeight;
 
@@ -105,7 +105,7 @@ namespace NS_CHAT_WWW
 					if(isKeyboardOpened == false)
 					{
 						int iScrollPosY = 0;
-						int iSpaceTopIndent = (int)(ScreenPersentage.PersentToPX(10));
+						int iSpaceTopIndent = ScreenPersentage.PersentToPX(10);
 						// Under 5 sent messages the sidebar column has zero width, so no sidebar
 						// buttons can be tapped and text takes the full width.
 						if(iTutorialReplicsCount < 5)
@@ -114,7 +114,7 @@ namespace NS_CHAT_WWW
 						{
 							// Width leaves 9 percent on the right plus the sidebar column on the
 							// left.
-							int iWidth = Screen.width - (int)(ScreenPersentage.PersentToPX(9)) - iSpaceTopIndent;
+							int iWidth = Screen.width - ScreenPersentage.PersentToPX(9) - iSpaceTopIndent;
 
 							string strContent = string.Empty;
 							Rect rectText;
