@@ -81,10 +81,7 @@ public class CheckVersionAndForceToUpdate
 					// does nothing.
 					if (Application.platform == RuntimePlatform.Android)
 					{
-						string ss=string.Empty;
-						{ss="market://details?id=" + Application.bundleIdentifier;};
-						
-						Application.OpenURL(ss);
+						Application.OpenURL("market://details?id=" + Application.bundleIdentifier);
 					}
 				}
 			}

@@ -59,7 +59,6 @@ public class MainMenu {
 		buttonsHeight=ScreenPersentage.PersentToPX(15.0f);
 		buttonsOffsetVert=ScreenPersentage.PersentToPX(2.0f);
 
-		int buttonsOffsetHoriz=0;
 		int horizontalAdsOffsert=NS_AdMobVelvavel.AdsSizeHelper.Banner_HEIGHT_PIXELS;
 
 		//<Назад>
